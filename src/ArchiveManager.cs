@@ -453,8 +453,8 @@ namespace dotTraf
         /// </summary>
         public void Close()
         {
-            // Close throws if the constructor left m_sqlConnection null.
-            if (m_sqlConnection.State != System.Data.ConnectionState.Closed)
+            // The constructor leaves m_sqlConnection null when the archive could not be opened.
+            if (m_sqlConnection != null && m_sqlConnection.State != System.Data.ConnectionState.Closed)
                 m_sqlConnection.Close();
         }
         #endregion

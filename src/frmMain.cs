@@ -341,11 +341,12 @@ namespace dotTraf
 
         /// <summary>
         /// m_panSize is shared by all four charts and stays empty until the first hover. The check
-        /// makes a leave before any hover do nothing.
+        /// makes a leave before any hover do nothing. A chart that a refresh has already taken out
+        /// of its panel has no parent, and its leave does nothing either.
         /// </summary>
         private void Chart_MouseLeave(object sender, EventArgs e)
         {
-            if ((m_panSize.Height > 0) && (m_panSize.Width > 0))
+            if ((m_panSize.Height > 0) && (m_panSize.Width > 0) && (((Control)sender).Parent != null))
             {
                 ZedGraph.ZedGraphControl chart = sender as ZedGraph.ZedGraphControl;
                 chart.Parent.Dock = DockStyle.None;
