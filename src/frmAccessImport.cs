@@ -136,7 +136,7 @@ namespace dotTraf
             StreamReader sr = new StreamReader(txtFilename.Text);
             string szLine = null;
             char[] seps = { ' ' };
-            SqlCeCommand cmd = new SqlCeCommand("INSERT INTO accesslog (timestampunix,clientip,elapsedtime,logtag,reqsize,reqmethod,domainurl,fullurl,rfc931,hierarchy,mimetype,realdatetime) VALUES(@timestampunix,@clientip,@elapsedtime,@logtag,@reqsize,@reqmethod,@domainurl,@fullurl,@rfc931,@hierarchy,@mimetype,@realdatetime)", m_connection);
+            SqlCeCommand cmd = new SqlCeCommand("INSERT INTO access_log (timestamp,clientaddress,elapsedtime,logtag,reqsize,reqmethod,domainurl,fullurl,ident,hierarchy,contenttype,realdatetime) VALUES(@timestampunix,@clientip,@elapsedtime,@logtag,@reqsize,@reqmethod,@domainurl,@fullurl,@rfc931,@hierarchy,@mimetype,@realdatetime)", m_connection);
 
             while ((szLine = sr.ReadLine()) != null)
             {
@@ -205,7 +205,7 @@ namespace dotTraf
             sr.Close();
 			this.Cursor = Cursors.Default;
 			MessageBox.Show(Properties.Resources.szMsgImportSucceeded.Replace("#records#", nRecordParsed.ToString("N", m_nfiNoDecimal)), Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-			this.Close();
+			this.DialogResult = DialogResult.OK;
 		}
 
 		private void cmdCancel_Click(object sender, EventArgs e)

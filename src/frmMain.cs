@@ -175,7 +175,7 @@ namespace dotTraf
 
         private void cmdImport_Click(object sender, EventArgs e)
         {
-            frmImport dlg = new frmImport(m_archiveManager);
+            frmAccessImport dlg = new frmAccessImport(m_archiveManager.SQLConnection);
             // Any result other than Cancel is treated as a possible change, and info and stats are
             // reloaded.
             if (dlg.ShowDialog(this) != DialogResult.Cancel)
