@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -77,8 +76,7 @@ namespace dotTraf.Tests
         [Fact]
         public void ListedClientsAreExcludedWhenTheOptionsSaySo()
         {
-            Type program = typeof(frmMain).Assembly.GetType("dotTraf.Program");
-            string optionsFile = (string)program.GetField("APP_DATAFILE").GetValue(null);
+            string optionsFile = Ui.OptionsFile;
             Options.CheckEnvironment();
             Options options = new Options();
             options.ExcludeListed = true;

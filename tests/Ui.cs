@@ -28,6 +28,14 @@ namespace dotTraf.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Folder);
         }
 
+        /// <summary>
+        /// The program's options file, in the tests' own data folder.
+        /// </summary>
+        public static string OptionsFile
+        {
+            get { return (string)typeof(frmMain).Assembly.GetType("dotTraf.Program").GetField("APP_DATAFILE").GetValue(null); }
+        }
+
         private static ExceptionDispatchInfo s_answerError;
 
         public static void Run(Action body)
