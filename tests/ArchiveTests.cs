@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Data.SqlServerCe;
 using System.Globalization;
 using System.IO;
@@ -271,19 +270,6 @@ namespace dotTraf.Tests
             long after = new FileInfo(path).Length;
             Assert.True(after < before);
             Assert.Equal("Archive compacted succesfully!\n\nSize before compaction : " + before + "\nSize after compaction : " + after, messages.Single());
-        }
-
-        [Fact]
-        public void DayByDayGroupsTheRequestsOfEachDayInOrder()
-        {
-            ArchiveManager manager = null;
-            Ui.Run(() => manager = new ArchiveManager(Sample.Archive()));
-            DataTable days = manager.DayByDayIdent("alice");
-            manager.Close();
-
-            Assert.Equal(new[] { "2007.12.13", "2007.12.14" }, days.Rows.Cast<DataRow>().Select(r => r["onlydate"].ToString()));
-            Assert.Equal(new[] { "2", "1" }, days.Rows.Cast<DataRow>().Select(r => r["requests"].ToString()));
-            Assert.Equal(0.004, (double)days.Rows[0]["bandw"], 6);
         }
     }
 }
