@@ -32,8 +32,8 @@ namespace dotTraf
         private void frmAccessImport_Load(object sender, EventArgs e)
         {
             this.Text = Program.APP_TITLE;
-			// The import thread sets labels, the cursor and closes the form directly, so this
-			// cross-thread check has to stay off for that to run.
+			// The import thread hands the labels, the cursor and the form's result to this form's
+			// own thread with BeginInvoke; it only reads the file name from here.
 			Control.CheckForIllegalCrossThreadCalls = false;
         }
 
@@ -131,7 +131,7 @@ namespace dotTraf
         /// </summary>
         private void _ImportData()
         {
-			this.Cursor = Cursors.WaitCursor;
+			this.BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
             int nRecordParsed = 0, nRecordSkipped = 0, nRecordExcluded = 0;
             StreamReader sr = new StreamReader(txtFilename.Text);
             string szLine = null;
@@ -195,17 +195,25 @@ namespace dotTraf
 	                        nRecordSkipped++;
 	                    }
 					}
-                    // Counters are redrawn after every non-trivial line, including excluded ones.
-                    lblRecordParsed.Text = nRecordParsed.ToString("N", m_nfiNoDecimal);
-                    lblRecordSkipped.Text = nRecordSkipped.ToString("N", m_nfiNoDecimal);
-                    lblExcluded.Text = nRecordExcluded.ToString("N", m_nfiNoDecimal);
+                    // Counters are redrawn after every non-trivial line, including excluded ones,
+                    // on the form's own thread.
+                    int nParsed = nRecordParsed, nSkipped = nRecordSkipped, nExcluded = nRecordExcluded;
+                    this.BeginInvoke((MethodInvoker)delegate
+                    {
+                    lblRecordParsed.Text = nParsed.ToString("N", m_nfiNoDecimal);
+                    lblRecordSkipped.Text = nSkipped.ToString("N", m_nfiNoDecimal);
+                    lblExcluded.Text = nExcluded.ToString("N", m_nfiNoDecimal);
                     grpInfo.Refresh();
+                    });
                 }
             }//End while. Done.
             sr.Close();
+			this.BeginInvoke((MethodInvoker)delegate
+			{
 			this.Cursor = Cursors.Default;
 			MessageBox.Show(Properties.Resources.szMsgImportSucceeded.Replace("#records#", nRecordParsed.ToString("N", m_nfiNoDecimal)), Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			this.DialogResult = DialogResult.OK;
+			});
 		}
 
 		private void cmdCancel_Click(object sender, EventArgs e)
