@@ -46,9 +46,11 @@ namespace dotTraf
                 if (!_CheckVersion())
                 {
                     System.Windows.Forms.MessageBox.Show("Impossible to open an older archive format without convert it!", Program.APP_NAME, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                    // On refusal or a failed upgrade, both fields are cleared. Callers have to
-                    // check SQLConnection for null before making any query.
+                    // On refusal or a failed upgrade, the connection is closed and both fields
+                    // are cleared. Callers have to check SQLConnection for null before making any
+                    // query.
                     m_archiveFile = "";
+                    m_sqlConnection.Close();
                     m_sqlConnection = null;
                 }
             }
@@ -57,6 +59,7 @@ namespace dotTraf
                 System.Windows.Forms.MessageBox.Show(ex.Message, Program.APP_NAME, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 // m_archiveFile is not cleared on this path, so it may still hold the name even
                 // though the connection is gone.
+                if (m_sqlConnection != null) m_sqlConnection.Close();
                 m_sqlConnection = null;
             }
         }
@@ -318,8 +321,7 @@ namespace dotTraf
             // Read database version from archive (i.e. "3.1") and see if it's the current one or not.
             String version = cmd.ExecuteScalar().ToString();
             // Any value other than the current version counts as old. Only "3.0" has a conversion
-            // below; any other version the user agrees to update falls through the switch
-            // unchanged and is still reported as usable.
+            // below; any other version cannot be opened, even when the user agrees to update.
             if (version != Program.DB_CURRENT_VERSION)
             {
                 // Ask user for conformation
@@ -339,19 +341,29 @@ namespace dotTraf
                                     TextReader tr = new StreamReader(manifestStream);
                                     // The upgrade script is run one line at a time, so each
                                     // statement in the embedded resource has to fit on a single
-                                    // line. If a statement fails, the lines before it stay applied
-                                    // and the rest are skipped.
-                                    String sql = tr.ReadLine();
-                                    while (sql != null)
+                                    // line. The lines run in one transaction: if a statement
+                                    // fails, none of them stays applied.
+                                    SqlCeTransaction tx = m_sqlConnection.BeginTransaction();
+                                    try
                                     {
-                                        // Create a new command
-                                        cmd = new SqlCeCommand(sql, m_sqlConnection);
-                                        // and execute it
-                                        cmd.ExecuteNonQuery();
-                                        sql = tr.ReadLine();
+                                        String sql = tr.ReadLine();
+                                        while (sql != null)
+                                        {
+                                            // Create a new command
+                                            cmd = new SqlCeCommand(sql, m_sqlConnection, tx);
+                                            // and execute it
+                                            cmd.ExecuteNonQuery();
+                                            sql = tr.ReadLine();
+                                        }
+                                        tx.Commit();
                                     }
-                                    tr.Close();
-                                    manifestStream.Close();
+                                    finally
+                                    {
+                                        // Rolls back what ran, unless it was committed
+                                        tx.Dispose();
+                                        tr.Close();
+                                        manifestStream.Close();
+                                    }
                                     // Compacting happens here, while the connection is still open.
                                     // CompactArchive closes it, swaps the file and reopens it.
                                     CompactArchive();
@@ -359,13 +371,15 @@ namespace dotTraf
                                     break;
                                 }
                             #endregion
+                            default:
+                                // There is no conversion from this version
+                                return false;
                         }
-                        // The version is reported as usable whether or not any conversion branch
-                        // ran.
                         return true;
                     }
                     catch (Exception ex)
                     {
+                        System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                         System.Windows.Forms.MessageBox.Show(ex.Message, Program.APP_NAME, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                         return false;
                     }

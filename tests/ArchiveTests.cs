@@ -196,25 +196,54 @@ namespace dotTraf.Tests
         }
 
         [Fact]
-        public void OlderVersionWithoutConversionOpensAsItIsAfterYes()
+        public void Archive30WhoseUpgradeFailsIsLeftAsItWas()
+        {
+            string path = Sample.Archive30();
+            SqlCeConnection connection = new SqlCeConnection("Data Source=" + path);
+            connection.Open();
+            new SqlCeCommand("ALTER TABLE accesslog DROP COLUMN hierarchy", connection).ExecuteNonQuery();
+            connection.Close();
+            List<string> messages = null;
+            Ui.Run(() =>
+            {
+                frmMain main = new frmMain();
+                Ui.Shown(main, () =>
+                {
+                    messages = Ui.AnswerMessages("Yes", "OK", "OK", "OK");
+                    main.ActualArchive = path;
+
+                    Assert.False(Ui.Field<GroupBox>(main, "grpConnectionInfo").Visible);
+                });
+            });
+            Assert.Contains("no such column: hierarchy", messages[1]);
+            Assert.StartsWith("Impossible to open an older archive", messages[2]);
+            // The statement that failed was not the first: the ones before it are undone.
+            Assert.Equal(0L, Sample.Scalar(path, "SELECT COUNT(*) FROM sqlite_master WHERE name='access_log'"));
+            Assert.Equal("3.0", Sample.Scalar(path, "SELECT value FROM properties WHERE id='DB_VERSION'"));
+        }
+
+        [Fact]
+        public void OlderVersionWithoutConversionIsRefusedAfterYes()
         {
             string path = Sample.Archive();
             SqlCeConnection connection = new SqlCeConnection("Data Source=" + path);
             connection.Open();
             new SqlCeCommand("UPDATE properties SET value='2.9' WHERE id='DB_VERSION'", connection).ExecuteNonQuery();
             connection.Close();
+            List<string> messages = null;
             Ui.Run(() =>
             {
                 frmMain main = new frmMain();
                 Ui.Shown(main, () =>
                 {
-                    Ui.AnswerMessages("Yes");
+                    messages = Ui.AnswerMessages("Yes", "OK", "OK");
                     main.ActualArchive = path;
 
-                    Assert.Equal("2.9", Label(main, "lblDBVersion"));
-                    Assert.Equal(6L.ToString("n"), Label(main, "lblRecordsCount"));
+                    Assert.False(Ui.Field<GroupBox>(main, "grpConnectionInfo").Visible);
                 });
             });
+            Assert.StartsWith("Impossible to open an older archive", messages[1]);
+            Assert.StartsWith("Error reading archive!", messages[2]);
         }
 
         [Fact]

@@ -35,9 +35,37 @@ namespace System.Data.SqlServerCe
         {
             Inner.Close();
         }
+
+        public SqlCeTransaction BeginTransaction()
+        {
+            return new SqlCeTransaction(Inner.BeginTransaction());
+        }
     }
 
-    public sealed class SqlCeCommand
+    public sealed class SqlCeTransaction : IDisposable
+    {
+        internal readonly SqliteTransaction Inner;
+
+        internal SqlCeTransaction(SqliteTransaction inner)
+        {
+            Inner = inner;
+        }
+
+        public void Commit()
+        {
+            Inner.Commit();
+        }
+
+        /// <summary>
+        /// Rolls the transaction back unless it was committed.
+        /// </summary>
+        public void Dispose()
+        {
+            Inner.Dispose();
+        }
+    }
+
+    public sealed class SqlCeCommand : IDisposable
     {
         // CONVERT(nvarchar,<column>,102) renders a date as yyyy.mm.dd.
         private static readonly Regex ConvertStyle102 = new Regex(@"CONVERT\s*\(\s*nvarchar\s*,\s*([^,()]+?)\s*,\s*102\s*\)", RegexOptions.IgnoreCase);
@@ -50,6 +78,12 @@ namespace System.Data.SqlServerCe
             m_parameters = new SqlCeParameterCollection(Inner.Parameters);
             CommandText = commandText;
             Inner.Connection = connection.Inner;
+        }
+
+        public SqlCeCommand(string commandText, SqlCeConnection connection, SqlCeTransaction transaction)
+            : this(commandText, connection)
+        {
+            Inner.Transaction = transaction.Inner;
         }
 
         public string CommandText
@@ -76,6 +110,11 @@ namespace System.Data.SqlServerCe
         public int ExecuteNonQuery()
         {
             return Inner.ExecuteNonQuery();
+        }
+
+        public void Dispose()
+        {
+            Inner.Dispose();
         }
     }
 
