@@ -56,10 +56,12 @@ namespace dotTraf
     {
       // Only changes a row whose resip already matches ID; if none exists, nothing is written, and
       // Insert must be used for new pairs.
-      SqlCeCommand insertCommand = new SqlCeCommand("UPDATE resolvetable SET resname=@resname WHERE resip=@resip", m_connection);
-      insertCommand.Parameters.AddWithValue("@resip", this.m_id);
-      insertCommand.Parameters.AddWithValue("@resname", this.m_description);
-      insertCommand.ExecuteNonQuery();
+      using (SqlCeCommand insertCommand = new SqlCeCommand("UPDATE resolvetable SET resname=@resname WHERE resip=@resip", m_connection))
+      {
+        insertCommand.Parameters.AddWithValue("@resip", this.m_id);
+        insertCommand.Parameters.AddWithValue("@resname", this.m_description);
+        insertCommand.ExecuteNonQuery();
+      }
     }
 
     /// <summary>
@@ -68,10 +70,12 @@ namespace dotTraf
     public void Insert()
     {
       // ID goes to resip and Description to resname.
-      SqlCeCommand insertCommand = new SqlCeCommand("INSERT INTO resolvetable (resip,resname) VALUES (@resip,@resname)", m_connection);
-      insertCommand.Parameters.AddWithValue("@resip", this.m_id);
-      insertCommand.Parameters.AddWithValue("@resname", this.m_description);
-      insertCommand.ExecuteNonQuery();
+      using (SqlCeCommand insertCommand = new SqlCeCommand("INSERT INTO resolvetable (resip,resname) VALUES (@resip,@resname)", m_connection))
+      {
+        insertCommand.Parameters.AddWithValue("@resip", this.m_id);
+        insertCommand.Parameters.AddWithValue("@resname", this.m_description);
+        insertCommand.ExecuteNonQuery();
+      }
     }
 
     /// <summary>

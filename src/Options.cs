@@ -103,8 +103,15 @@ namespace dotTraf
       formatter.Binder = new OptionsBinder();
 
       // The "as" cast yields null if the root object in the file is not an Options.
-      Options current = formatter.Deserialize(stream) as Options;
-      stream.Close();
+      Options current;
+      try
+      {
+        current = formatter.Deserialize(stream) as Options;
+      }
+      finally
+      {
+        stream.Close();
+      }
       
       return current;
     }

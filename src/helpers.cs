@@ -22,10 +22,9 @@ namespace dotTraf
 
         #region Properties
         /// <summary>
-        /// Stored as float; a ten-digit Unix time keeps only about seven significant digits, so
-        /// nearby timestamps can compare equal.
+        /// Stored as double, so a ten-digit Unix time keeps its milliseconds.
         /// </summary>
-        public virtual float TimestampUnix
+        public virtual double TimestampUnix
         {
             get { return m_timestampUnix; }
             set { m_timestampUnix = value; }
@@ -102,12 +101,11 @@ namespace dotTraf
 
         #region Methods
         /// <summary>
-        /// Hashing stays by reference while Equals compares values, so two equal entries can hash
-        /// differently and fail to match in hashed collections.
+        /// Hashes the same fields that Equals compares, so equal entries match in hashed collections.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return TimestampUnix.GetHashCode() ^ (ClientIP == null ? 0 : ClientIP.GetHashCode());
         }
 
         /// <summary>
@@ -248,7 +246,7 @@ namespace dotTraf
         }
 
         #region Private fields
-        private float m_timestampUnix;
+        private double m_timestampUnix;
         private string m_clientIP;
         private int m_elapsedTime;
         private string m_logTag;
