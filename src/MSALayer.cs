@@ -53,9 +53,8 @@ namespace dotTraf
         /// </summary>
         private void _CreateTempConnectionString()
         {
-            // Only DBFileName is given to FileInfo, so a bare file name resolves against the
-            // process's current directory, not DBFileFullPath.
-            FileInfo fi = new FileInfo(m_Database.DBFileName);
+            // The database's folder and file name, as in _CreateConnectionString.
+            FileInfo fi = new FileInfo(m_Database.DBFileFullPath + "\\" + m_Database.DBFileName);
 
             m_TempConnectionString = "Jet OLEDB:Database Locking Mode=1;" +
                 "Data Source=\"###MDB###\";" +
@@ -65,7 +64,7 @@ namespace dotTraf
 
             // The compacted copy goes to tempdb.mdb in that directory. CompactDatabase later moves
             // that exact file name over the live database.
-            m_TempConnectionString = m_TempConnectionString.Replace  ("#MDB#", fi.DirectoryName    + "\\tempdb.mdb");
+            m_TempConnectionString = m_TempConnectionString.Replace  ("###MDB###", fi.DirectoryName    + "\\tempdb.mdb");
         }
         
         /// <summary>
@@ -125,6 +124,7 @@ namespace dotTraf
                 } catch (Exception ex) {
                     // Any failure is reported to the user and turned into false; nothing is
                     // rethrown to the caller.
+                    m_conn.Close();
                     MessageBox.Show(ex.Message, Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
@@ -246,9 +246,10 @@ namespace dotTraf
 
             try
             {
-                // GetDBVersion returns 0 after showing its own message when the read fails, and 0
-                // then goes on to the upgrade prompt like any other old version.
+                // GetDBVersion returns 0 after showing its own message when the read fails, and
+                // such a database is not valid.
                 int localDBVersion = GetDBVersion();
+                if (localDBVersion == 0) return false;
 
                 return _UpdateDatabase(localDBVersion);
             }
@@ -265,10 +266,12 @@ namespace dotTraf
         /// </summary>
         public void CompactDatabase()
         {
-            // JRO is bound late through its ProgID, so no interop reference is needed. The method
-            // needs both connection strings already built, and the source file must be closed for
-            // the compaction to succeed.
+            // JRO is bound late through its ProgID, so no interop reference is needed. Both
+            // connection strings are built here, and the source file must be closed for the
+            // compaction to succeed.
             object[] patachanga;
+            _CreateConnectionString();
+            _CreateTempConnectionString();
 
             // Instanciamos los objetos de JRO, no es necesario hacer referencia a la DLL
             object jro = Activator.CreateInstance(Type.GetTypeFromProgID("JRO.JetEngine"));
@@ -286,7 +289,7 @@ namespace dotTraf
                 BindingFlags.InvokeMethod, null, jro, patachanga);
 
                 // Liberamos los objetos de JRO
-                System.IO.FileInfo f = new System.IO.FileInfo(m_Database.DBFileName);
+                System.IO.FileInfo f = new System.IO.FileInfo(m_Database.DBFileFullPath + "\\" + m_Database.DBFileName);
 
                 if (File.Exists(f.DirectoryName + "\\backupdottraf.mdb"))
                 {
@@ -295,8 +298,8 @@ namespace dotTraf
                     File.Delete(f.DirectoryName + "\\backupdottraf.mdb");
                 }
 
-                File.Move(m_Database.DBFileName, f.DirectoryName + "\\backupdottraf.mdb");
-                File.Move(f.DirectoryName + "\\tempdb.mdb", m_Database.DBFileName);
+                File.Move(f.FullName, f.DirectoryName + "\\backupdottraf.mdb");
+                File.Move(f.DirectoryName + "\\tempdb.mdb", f.FullName);
 
                 // The COM object is released only on the success path. On an exception it is left
                 // for the runtime to finalize.
@@ -304,11 +307,11 @@ namespace dotTraf
                 jro = null;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Every failure in the sequence, including a failed file move, is reported as the
-                // database being open.
-                MessageBox.Show("Unable to compact the database. It could be open.\nPlease close it and try again!", Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // Every failure in the sequence, including a failed file move, is reported with
+                // its own message.
+                MessageBox.Show("Unable to compact the database. It could be open.\nPlease close it and try again!\n\n" + ex.Message, Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -355,6 +358,7 @@ namespace dotTraf
             }
             catch (Exception ex)
             {
+                m_conn.Close();
                 MessageBox.Show(ex.Message, Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 0;
             }
@@ -759,6 +763,7 @@ namespace dotTraf
             cmd.Parameters.AddWithValue("@from", From.ToString(dtinfo));
             cmd.Parameters.AddWithValue("@to", To.ToString(dtinfo));
 
+            OpenConnection();
             OleDbDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
             return dr;

@@ -117,6 +117,7 @@ namespace dotTraf
 				}
 				catch (Exception ex)
 				{
+					m_conn.Close();
 					MessageBox.Show(ex.Message, Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
 				}
@@ -152,13 +153,14 @@ namespace dotTraf
 		{
 			try
 			{
-				// A failure is only shown to the user and is not rethrown, so callers go on to run
-				// their command on a closed connection.
+				// A failure is shown to the user and rethrown, so callers do not go on to run their
+				// command on a closed connection.
 				m_conn.Open();
 			}
 			catch (Exception ex)
 			{
 				System.Windows.Forms.MessageBox.Show(ex.Message, Program.APP_TITLE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+				throw;
 			}
 		}
 		public void CloseConnection()
@@ -218,6 +220,7 @@ namespace dotTraf
 			}
 			catch (Exception ex)
 			{
+				if (m_conn != null) m_conn.Close();
 				MessageBox.Show(ex.Message, Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
@@ -227,8 +230,10 @@ namespace dotTraf
 		{
 			try
 			{
-				// Retrieve database structure version
+				// Retrieve database structure version; 0 means it could not be read, and such a
+				// database is not valid
 				int DbStructVersion = GetDBVersion();
+				if (DbStructVersion == 0) return false;
 				// Upgrade structure if old
 				return _UpdateDatabase(DbStructVersion);
 			}
@@ -250,7 +255,6 @@ namespace dotTraf
 			string[] DBs = new string[valore];
 
 			NpgsqlCommand GetDBI = new NpgsqlCommand("select datname from pg_database", m_conn);
-			// The reader is left open when the method returns, so the connection stays in use.
 			NpgsqlDataReader DBNames = GetDBI.ExecuteReader();
 
 			long c = 0;
@@ -258,6 +262,8 @@ namespace dotTraf
 			{
 				DBs[c++] = DBNames["datname"].ToString();
 			}
+			DBNames.Close();
+			CloseConnection();
 			return DBs;
 		}
 		public void ImportFromDatabase(ArchiveInformation SourceDB, Label Verbose, ProgressBar ConversionProgressBar)
@@ -314,6 +320,7 @@ namespace dotTraf
 						// runs on the UI thread.
 						Verbose.Parent.Refresh();
 					}
+					dataReader.Close();
 					m_conn.Close();
 					break;
 				case 2:
@@ -349,6 +356,7 @@ namespace dotTraf
 						ConversionProgressBar.Value += 1;
 						Verbose.Parent.Refresh();
 					}
+					dataReader.Close();
 					m_conn.Close();
 
 					// Table resolvetable
@@ -376,6 +384,7 @@ namespace dotTraf
 						ConversionProgressBar.Value += 1;
 						Verbose.Parent.Refresh();
 					}
+					dataReader.Close();
 					m_conn.Close();
 					break;
 				default:
@@ -399,6 +408,7 @@ namespace dotTraf
 			}
 			catch (Exception ex)
 			{
+				m_conn.Close();
 				MessageBox.Show(ex.Message, Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				// Zero stands for "unknown" after the error has been shown to the user.
 				return 0;
@@ -426,6 +436,7 @@ namespace dotTraf
 			}
 			catch (Exception ex)
 			{
+				m_conn.Close();
 				MessageBox.Show(ex.Message, Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
@@ -495,13 +506,14 @@ namespace dotTraf
 
 		public IDataReader GetDistinctUsername(DateTime From, DateTime To)
 		{
-			NpgsqlCommand SqlCommand = new NpgsqlCommand("SELECT rfc931 FROM accesslog WHERE realdatetime >= CDate(:from) AND realdatetime <= CDate(:to) " +
+			NpgsqlCommand SqlCommand = new NpgsqlCommand("SELECT rfc931 FROM accesslog WHERE realdatetime >= :from AND realdatetime <= :to " +
 															"GROUP BY rfc931 ORDER BY rfc931 ASC", m_conn);
 
+			DateTimeFormatInfo usDtfi = new CultureInfo("en-US").DateTimeFormat;
+
 			// Add SQL parameters compatibility needs string conversion
-			SqlCommand.Parameters.Add(new NpgsqlParameter("from", From.ToString()));
-			// Unlike the other queries, these dates use the current culture's format.
-			SqlCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString()));
+			SqlCommand.Parameters.Add(new NpgsqlParameter("from", From.ToString(usDtfi)));
+			SqlCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
 
 			OpenConnection();
 			return (IDataReader)SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
@@ -697,8 +709,8 @@ namespace dotTraf
 			// Create a dataset and return dataset
 			DataTable dS = new DataTable();
 			OpenConnection();
-			// The connection is not closed after Fill, unlike in the username variant.
 			SqlCommand.Fill(dS);
+			CloseConnection();
 			return dS;
 		}
 		public DataTable NavClientDetailsUsername(string Username, DateTime From, DateTime To)
@@ -769,7 +781,7 @@ namespace dotTraf
 			SqlCommand.Parameters.Add(new NpgsqlParameter("from", From.ToString(usDtfi)));
 			SqlCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
 
-			// The connection is not opened here, so it must already be open when this is called.
+			OpenConnection();
 			NpgsqlDataReader dataReader = SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 			return (IDataReader)dataReader;
 		}
