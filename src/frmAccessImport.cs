@@ -50,6 +50,8 @@ namespace dotTraf
             if (File.Exists(txtFilename.Text))
             {
                 grpInfo.Visible = true;
+                // One import at a time: the dialog closes when it ends or is cancelled.
+                cmdImport.Enabled = false;
 				m_th = new Thread(new ThreadStart(_ImportData));
 				m_th.Name = "_dotTrafImportDataThread";
                 m_th.Start();
@@ -144,57 +146,64 @@ namespace dotTraf
                 {
 					cmd.Parameters.Clear();
                     szLine = _NormalizeString(szLine);
-                    // A limit of 10 keeps any spaces in the last field inside it. A line with
-                    // fewer fields throws on indexing outside the try below and ends the thread.
-                    string[] strEntry = szLine.Split(seps, 10);
-                    /////////////////////////////////////////////////
-                    // 1197581912.435   3330 192.168.1.100 TCP_MISS/000 1542 GET http://client2.google.com/generate_204 - DIRECT/209.85.171.104 text/html
-					/////////////////////////////////////////////////
-					if (m_Options.ExcludeListed && m_Options.ImportExclusions.Contains(strEntry[2].Trim()))
-					{
-						nRecordExcluded++;
-					}
-					else
-					{
-						//timestampunix
-						cmd.Parameters.AddWithValue("@timestampunix", strEntry[0].Trim());
-						//clientip
-						cmd.Parameters.AddWithValue("@clientip", strEntry[2].Trim());
-						//elapsedtime
-						cmd.Parameters.AddWithValue("@elapsedtime", int.Parse(strEntry[1].Trim()));
-						//logtag
-						cmd.Parameters.AddWithValue("@logtag", strEntry[3].Trim());
-						//reqsize
-						cmd.Parameters.AddWithValue("@reqsize", long.Parse(strEntry[4].Trim()));
-						//reqmethod
-						cmd.Parameters.AddWithValue("@reqmethod", strEntry[5].Trim());
-						//domainurl
-						string szDomain = _GetDomainUrl(strEntry[6]);
-						cmd.Parameters.AddWithValue("@domainurl",szDomain);
-						//fullurl
-						cmd.Parameters.AddWithValue("@fullurl", strEntry[6].Trim());
-						//rfc931
-						cmd.Parameters.AddWithValue("@rfc931", strEntry[7].Trim());
-						//hierarchy
-						cmd.Parameters.AddWithValue("@hierarchy", strEntry[8].Trim());
-						//mimetype
-						cmd.Parameters.AddWithValue("@mimetype", strEntry[9].Trim());
-						//realdatetime
-						DateTime dtDT = _GetRealDateTime(strEntry[0].Trim());
-						cmd.Parameters.AddWithValue("@realdatetime", dtDT);
+                    try
+                    {
+                        // A limit of 10 keeps any spaces in the last field inside it.
+                        string[] strEntry = szLine.Split(seps, 10);
+                        /////////////////////////////////////////////////
+                        // 1197581912.435   3330 192.168.1.100 TCP_MISS/000 1542 GET http://client2.google.com/generate_204 - DIRECT/209.85.171.104 text/html
 						/////////////////////////////////////////////////
-	                    try
-	                    {
-	                        // Only the insert is guarded: a failed insert counts as skipped, but a
-	                        // parse error above is not caught.
-	                        cmd.ExecuteNonQuery();
-	                        nRecordParsed++;
-	                    }
-	                    catch (Exception)
-	                    {
-	                        nRecordSkipped++;
-	                    }
-					}
+						if (m_Options.ExcludeListed && m_Options.ImportExclusions.Contains(strEntry[2].Trim()))
+						{
+							nRecordExcluded++;
+						}
+						else
+						{
+							//timestampunix
+							cmd.Parameters.AddWithValue("@timestampunix", strEntry[0].Trim());
+							//clientip
+							cmd.Parameters.AddWithValue("@clientip", strEntry[2].Trim());
+							//elapsedtime
+							cmd.Parameters.AddWithValue("@elapsedtime", int.Parse(strEntry[1].Trim()));
+							//logtag
+							cmd.Parameters.AddWithValue("@logtag", strEntry[3].Trim());
+							//reqsize
+							cmd.Parameters.AddWithValue("@reqsize", long.Parse(strEntry[4].Trim()));
+							//reqmethod
+							cmd.Parameters.AddWithValue("@reqmethod", strEntry[5].Trim());
+							//domainurl
+							string szDomain = _GetDomainUrl(strEntry[6]);
+							cmd.Parameters.AddWithValue("@domainurl",szDomain);
+							//fullurl
+							cmd.Parameters.AddWithValue("@fullurl", strEntry[6].Trim());
+							//rfc931
+							cmd.Parameters.AddWithValue("@rfc931", strEntry[7].Trim());
+							//hierarchy
+							cmd.Parameters.AddWithValue("@hierarchy", strEntry[8].Trim());
+							//mimetype
+							cmd.Parameters.AddWithValue("@mimetype", strEntry[9].Trim());
+							//realdatetime
+							DateTime dtDT = _GetRealDateTime(strEntry[0].Trim());
+							cmd.Parameters.AddWithValue("@realdatetime", dtDT);
+							/////////////////////////////////////////////////
+		                    try
+		                    {
+		                        // A failed insert counts as skipped.
+		                        cmd.ExecuteNonQuery();
+		                        nRecordParsed++;
+		                    }
+		                    catch (Exception)
+		                    {
+		                        nRecordSkipped++;
+		                    }
+						}
+                    }
+                    catch (Exception)
+                    {
+                        // A line that does not give the ten fields, or whose numbers and
+                        // time do not parse, is skipped as well.
+                        nRecordSkipped++;
+                    }
                     // Counters are redrawn after every non-trivial line, including excluded ones,
                     // on the form's own thread.
                     int nParsed = nRecordParsed, nSkipped = nRecordSkipped, nExcluded = nRecordExcluded;

@@ -18,10 +18,11 @@ namespace dotTraf.Tests
             "1197668400.000    800 192.168.1.102 TCP_MISS/200 500000 GET http://files.example.net/big.zip carol DIRECT/10.0.0.3 application/zip",
             "1197668410.500     90 192.168.1.100 TCP_MISS/200 700 GET http://news.example.org/sport alice DIRECT/10.0.0.2 text/html" };
 
-        private static string WriteLog()
+        private static string WriteLog(params string[] more)
         {
             string path = Path.Combine(Ui.Folder, Guid.NewGuid().ToString("N") + ".log");
             File.WriteAllLines(path, LogLines);
+            File.AppendAllLines(path, more);
             return path;
         }
 
@@ -30,7 +31,7 @@ namespace dotTraf.Tests
         /// answers the message that ends the import. Returns the message, the dialog's counters
         /// (parsed, skipped, excluded) and the records count the main window then shows.
         /// </summary>
-        private static string[] Import(string archive, string log)
+        private static string[] Import(string archive, string log, int clicks = 1)
         {
             string[] seen = new string[5];
             Ui.Run(() =>
@@ -50,7 +51,7 @@ namespace dotTraf.Tests
                             Ui.Press(box, "OK");
                         });
                         Ui.Field<TextBox>(dlg, "txtFilename").Text = log;
-                        Ui.Field<Button>(dlg, "cmdImport").PerformClick();
+                        for (int i = 0; i < clicks; i++) Ui.Field<Button>(dlg, "cmdImport").PerformClick();
                     });
                     Ui.Field<Button>(main, "cmdImport").PerformClick();
                     seen[4] = Ui.Field<Label>(main, "lblRecordsCount").Text;
@@ -71,6 +72,32 @@ namespace dotTraf.Tests
             Assert.Equal(5L.ToString("n"), seen[4]);
             Assert.Equal(3L, Sample.Scalar(archive, "SELECT COUNT(DISTINCT clientaddress) FROM access_log"));
             Assert.Equal(2L, Sample.Scalar(archive, "SELECT COUNT(*) FROM access_log WHERE domainurl='http://news.example.org' AND contenttype='text/html'"));
+        }
+
+        [Fact]
+        public void LinesThatDoNotParseAreSkippedAndTheImportGoesOn()
+        {
+            string archive = Sample.EmptyArchive();
+
+            string[] seen = Import(archive, WriteLog(
+                "1197581912.435 3330 192.168.1.100",
+                "1197581912.435 slow 192.168.1.100 TCP_MISS/200 1542 GET http://www.example.com/ alice DIRECT/10.0.0.1 text/html",
+                "1197581912 3330 192.168.1.100 TCP_MISS/200 1542 GET http://www.example.com/ alice DIRECT/10.0.0.1 text/html",
+                "1197668420.000 10 192.168.1.103 TCP_MISS/200 100 GET http://last.example.com/ dave DIRECT/10.0.0.4 text/html"));
+
+            Assert.Equal(new[] { "6", "3", "0" }, new[] { seen[1], seen[2], seen[3] });
+            Assert.Equal(6L.ToString("n"), seen[4]);
+        }
+
+        [Fact]
+        public void ImportPressedTwiceImportsTheFileOnce()
+        {
+            string archive = Sample.EmptyArchive();
+
+            string[] seen = Import(archive, WriteLog(), 2);
+
+            Assert.Equal("Import completed: 5 records imported.", seen[0]);
+            Assert.Equal(5L, Sample.Scalar(archive, "SELECT COUNT(*) FROM access_log"));
         }
 
         [Fact]
