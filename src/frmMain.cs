@@ -64,6 +64,8 @@ namespace dotTraf
             // display stay as they were.
             if (File.Exists(m_actualArchive))
             {
+                // The archive open until now is closed before the next one takes its place.
+                if (m_archiveManager != null) m_archiveManager.Close();
                 m_archiveManager = new ArchiveManager(m_actualArchive);
                 // A null connection is the only sign the archive could not be opened as a valid
                 // archive of the right version.
@@ -186,6 +188,9 @@ namespace dotTraf
 
         private void cmdOpenArchive_Click(object sender, EventArgs e)
         {
+            // The dialog is shared with New, which changes these two.
+            dlgfOpen.CheckFileExists = true;
+            dlgfOpen.Title = "Select the archive to open";
             if (dlgfOpen.ShowDialog(this) == DialogResult.OK)
             {
                 ActualArchive = dlgfOpen.FileName;
@@ -268,6 +273,8 @@ namespace dotTraf
 
             // Clearing keeps exactly one control in the panel, which the refresh methods rely on
             // when they reach it as Controls[0].
+            // The chart taken out is disposed, so its window and graphics go with it.
+            if (panMIMEChart.Controls.Count > 0) panMIMEChart.Controls[0].Dispose();
             panMIMEChart.Controls.Clear();
             panMIMEChart.Controls.Add(ChartHelper.CreatePie(string.Empty, slices));
         }
@@ -281,6 +288,7 @@ namespace dotTraf
                 slices.Add(new PieSlice(row.Cells[0].Value.ToString(), double.Parse(row.Cells[1].Value.ToString())));
             }
 
+            if (panDomainsChart.Controls.Count > 0) panDomainsChart.Controls[0].Dispose();
             panDomainsChart.Controls.Clear();
             panDomainsChart.Controls.Add(ChartHelper.CreatePie(string.Empty, slices));
         }
@@ -294,6 +302,7 @@ namespace dotTraf
                 slices.Add(new PieSlice(row.Cells[0].Value.ToString(), double.Parse(row.Cells[1].Value.ToString())));
             }
 
+            if (panIPChart.Controls.Count > 0) panIPChart.Controls[0].Dispose();
             panIPChart.Controls.Clear();
             panIPChart.Controls.Add(ChartHelper.CreatePie(string.Empty, slices));
         }
@@ -307,6 +316,7 @@ namespace dotTraf
                 slices.Add(new PieSlice(row.Cells[0].Value.ToString(), double.Parse(row.Cells[1].Value.ToString())));
             }
 
+            if (panIdentChart.Controls.Count > 0) panIdentChart.Controls[0].Dispose();
             panIdentChart.Controls.Clear();
             panIdentChart.Controls.Add(ChartHelper.CreatePie(string.Empty, slices));
         }
