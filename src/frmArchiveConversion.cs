@@ -77,6 +77,8 @@ namespace dotTraf
         private void cmdOpen_Click(object sender, EventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
+            // One conversion at a time; Ok is enabled again when the form stays open.
+            this.cmdOpen.Enabled = false;
             System.Threading.Thread FormThread = new System.Threading.Thread(new System.Threading.ThreadStart(__ConversionThread));
             FormThread.Start();
         }
@@ -96,8 +98,18 @@ namespace dotTraf
             {
                 this.panProgress.Visible = true;
                 // Progress controls are passed in so the import can report to the user as it goes;
-                // the cursor is reset only after it returns.
-                this.DBLayer.ImportFromDatabase(this.m_srcArchive, this.lblConvProgress, this.pbConvert);
+                // the cursor is reset only after it returns, or after it fails.
+                try
+                {
+                    this.DBLayer.ImportFromDatabase(this.m_srcArchive, this.lblConvProgress, this.pbConvert);
+                }
+                catch (Exception ex)
+                {
+                    this.Cursor = Cursors.Default;
+                    this.cmdOpen.Enabled = true;
+                    MessageBox.Show(ex.Message, Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 this.Cursor = Cursors.Default;
                 MessageBox.Show("Conversion completed succesfully!", Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.Close();
@@ -105,6 +117,7 @@ namespace dotTraf
             else
             {
                 this.Cursor = Cursors.Default;
+                this.cmdOpen.Enabled = true;
                 MessageBox.Show("Invalid source database!", Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
@@ -115,7 +128,8 @@ namespace dotTraf
         /// </summary>
         private void _CreateDBSourceInfo()
         {
-            if (System.IO.File.Exists(this.txtPath.Text.Trim()) && this.cmbArchiveType.SelectedItem.ToString() == "Microsoft_Access")
+            // A type typed in the box selects no item, and counts as no type.
+            if (System.IO.File.Exists(this.txtPath.Text.Trim()) && Convert.ToString(this.cmbArchiveType.SelectedItem) == "Microsoft_Access")
             {
                 this.m_srcArchive = new ArchiveInformation();
                 this.m_srcArchive.Server = string.Empty;
@@ -128,9 +142,8 @@ namespace dotTraf
                 {
                     case ArchiveType.Microsoft_Access:
                         System.IO.FileInfo SrcFileInfo = new System.IO.FileInfo(this.txtPath.Text.Trim());
-                        // Drops the last four characters as the extension, e.g. "traffic.mdb"
-                        // gives "traffic"; a shorter extension would cut into the name.
-                        this.m_srcArchive.DBName = SrcFileInfo.Name.Substring(0, SrcFileInfo.Name.Length - 4);
+                        // Drops the extension, e.g. "traffic.mdb" gives "traffic".
+                        this.m_srcArchive.DBName = System.IO.Path.GetFileNameWithoutExtension(SrcFileInfo.Name);
                         this.m_srcArchive.DBFileName = SrcFileInfo.Name;
                         this.m_srcArchive.DBFileFullPath = SrcFileInfo.DirectoryName;
                         break;
