@@ -22,7 +22,7 @@ namespace dotTraf
             WebProxy tProxy = null;
             if(tOptions.UseProxy == true) 
             {
-               tProxy = new WebProxy(tOptions.ProxyServer, tOptions.ProxyPort);
+               tProxy = new WebProxy(tOptions.ProxyServer, (ushort)tOptions.ProxyPort);
                tProxy.BypassProxyOnLocal = true;
                // Credentials are set only when a user name is present; otherwise the proxy is used
                // without them.

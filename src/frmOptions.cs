@@ -478,7 +478,7 @@ namespace dotTraf
 			optProxy.Checked = m_Options.UseProxy;
 			_ProxyEnabler();
 			txtProxyServer.Text = m_Options.ProxyServer;
-			txtProxyPort.Text = m_Options.ProxyPort.ToString();
+			txtProxyPort.Text = ((ushort)m_Options.ProxyPort).ToString();
 			txtProxyUser.Text = m_Options.ProxyUser;
 			txtProxyPassword.Text = m_Options.ProxyPassword;
 
@@ -506,17 +506,15 @@ namespace dotTraf
 			m_Options = new Options();
 
 			m_Options.ExcludeListed = chkExclude.Checked;
-			// Strips the first character after trimming, which assumes the box still starts with
-			// the one-character currency symbol written by Load; "$0.125" becomes "0.125". A
-			// symbol of two or more characters, a trailing symbol, or a cleared box makes Parse
-			// throw.
-			m_Options.MegaByteCost = decimal.Parse(txtMbCost.Text.Trim().Remove(0, 1));
+			// Reads the currency format written by Load, whatever the symbol and its place;
+			// "$0.125" gives 0.125. A cleared box gives no cost.
+			m_Options.MegaByteCost = txtMbCost.Text.Trim().Length == 0 ? 0 : decimal.Parse(txtMbCost.Text.Trim(), NumberStyles.Currency, m_currencyFormat);
 
 			m_Options.UseProxy = optProxy.Checked;
 			m_Options.ProxyServer = txtProxyServer.Text.Trim();
-			// Throws on an empty box or on a value above 32767, since the port is parsed as a
-			// short even though the key filter allows any digits.
-			m_Options.ProxyPort = short.Parse(txtProxyPort.Text);
+			// An empty box means no port. The port is kept in a short: one above 32767 keeps its
+			// bits, and is read back unsigned.
+			m_Options.ProxyPort = txtProxyPort.Text.Length == 0 ? (short)0 : unchecked((short)ushort.Parse(txtProxyPort.Text));
 			m_Options.ProxyUser = txtProxyUser.Text.Trim();
 			m_Options.ProxyPassword = txtProxyPassword.Text.Trim();
 
@@ -568,7 +566,7 @@ namespace dotTraf
 			{
 				this.Cursor = Cursors.WaitCursor;
 
-				FileStream fs = new FileStream(dlgImportResolve.FileName, FileMode.Open);
+				FileStream fs = new FileStream(dlgImportResolve.FileName, FileMode.Open, FileAccess.Read);
 				TextReader reader = new StreamReader(fs);
 				try
 				{
@@ -579,18 +577,23 @@ namespace dotTraf
 						// get the first columns from the split
 						string[] cols = line.Split(separator);
 
-						DataRow dr = ((DataTable)dgrResolveTable.DataSource).NewRow();
-						dr[0] = cols[0].ToString().Substring(1, cols[0].ToString().Length - 2);
-						// Only the second space-separated column is kept; a line with one column
-						// throws here, and the empty catch then stops the import at that line.
-						dr[1] = cols[1];
-						((DataTable)dgrResolveTable.DataSource).Rows.Add(dr);
+						// Only the second space-separated column is kept; a line with one column,
+						// or whose first column is too short to drop its first and last
+						// characters, is passed over.
+						if (cols.Length > 1 && cols[0].Length > 1)
+						{
+							DataRow dr = ((DataTable)dgrResolveTable.DataSource).NewRow();
+							dr[0] = cols[0].ToString().Substring(1, cols[0].ToString().Length - 2);
+							dr[1] = cols[1];
+							((DataTable)dgrResolveTable.DataSource).Rows.Add(dr);
+						}
 
 						line = reader.ReadLine();
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					MessageBox.Show(ex.Message, Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				finally
 				{
