@@ -118,8 +118,8 @@ namespace dotTraf {
       this.m_dbLayer.CloseConnection();
 
 
-      // The opening table tag is put in twice, once here and once at the start of ContentTable.
-      StaticTableHeaders += ContentTable.ToString();
+      // ContentTable already starts with the opening table tag.
+      StaticTableHeaders = ContentTable.ToString();
       StaticTableHeaders = StaticTableHeaders + "</table><br/><br/>";
       RawReport = RawReport.Replace("#content#", StaticTableHeaders);
       RawReport = RawReport.Replace("#datetime#", DateTime.Now.ToString());
@@ -187,7 +187,7 @@ namespace dotTraf {
       this.m_dbLayer.CloseConnection();
 
 
-      StaticTableHeaders += ContentTable.ToString();
+      StaticTableHeaders = ContentTable.ToString();
       StaticTableHeaders = StaticTableHeaders + "</table><br/><br/>";
       RawReport = RawReport.Replace("#content#", StaticTableHeaders);
       RawReport = RawReport.Replace("#datetime#", DateTime.Now.ToString());
@@ -254,7 +254,7 @@ namespace dotTraf {
       this.m_dbLayer.CloseConnection();
 
 
-      StaticTableHeaders += ContentTable.ToString();
+      StaticTableHeaders = ContentTable.ToString();
       StaticTableHeaders = StaticTableHeaders + "</table><br/><br/>";
       RawReport = RawReport.Replace("#content#", StaticTableHeaders);
       RawReport = RawReport.Replace("#datetime#", DateTime.Now.ToString());
@@ -321,7 +321,7 @@ namespace dotTraf {
       this.m_dbLayer.CloseConnection();
 
 
-      StaticTableHeaders += ContentTable.ToString();
+      StaticTableHeaders = ContentTable.ToString();
       StaticTableHeaders = StaticTableHeaders + "</table><br/><br/>";
       RawReport = RawReport.Replace("#content#", StaticTableHeaders);
       RawReport = RawReport.Replace("#datetime#", DateTime.Now.ToString());

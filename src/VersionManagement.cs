@@ -36,15 +36,15 @@ namespace dotTraf
 				// Seconds since the Unix epoch, taken from UtcNow so the local time zone does not
 				// shift the value.
 				TimeSpan t = DateTime.UtcNow - new DateTime(1970, 1, 1);
-				time = t.TotalSeconds.ToString();
-				// Keeps the whole seconds plus the first three fractional digits, with the
+				time = t.TotalSeconds.ToString("F3");
+				// Keeps the whole seconds plus the three fractional digits written above, with the
 				// separator removed; this first attempt expects a comma as the decimal separator.
 				return (time.Substring(0, time.IndexOf(",")) + time.Substring(time.IndexOf(",") + 1, 3));
 			}
 			catch (Exception)
 			{
 				// Falls back to a dot separator when the comma attempt throws, e.g.
-				// "1700000000.123456" gives "1700000000123".
+				// "1700000000.123" gives "1700000000123".
 				return (time.Substring(0, time.IndexOf(".")) + time.Substring(time.IndexOf(".") + 1, 3));
 			}
 		}
@@ -58,10 +58,12 @@ namespace dotTraf
 		{
 			try
 			{
-				Master = Master.ToLower();
+				// The markers are looked for in a lowered copy, and the address is cut from the
+				// markup as it is.
+				string lower = Master.ToLower();
 				// The +6 skips past href= and the opening quote, and the -7 also drops the closing
 				// quote before "><img", leaving only the bare address.
-				String Sub = Master.Substring(Master.IndexOf("href=") + 6, Master.IndexOf("><img") - Master.IndexOf("href=") - 7);
+				String Sub = Master.Substring(lower.IndexOf("href=") + 6, lower.IndexOf("><img") - lower.IndexOf("href=") - 7);
 				return new Uri(Sub);
 			}
 			catch (Exception ex)

@@ -74,7 +74,7 @@ namespace dotTraf
 			// without that, the old highlight would stay behind.
 			if (e.Index == ((ListBox)sender).SelectedIndex)
 			{
-				e.Graphics.FillRectangle(new SolidBrush(Color.RosyBrown),e.Bounds);
+				e.Graphics.FillRectangle(Brushes.RosyBrown,e.Bounds);
 			}
 
 			e.DrawFocusRectangle(); 
@@ -150,6 +150,8 @@ namespace dotTraf
 			e.Graphics.DrawString(Record[5], myFont,myBrush, e.Bounds.X + e.Bounds.Height + 865, e.Bounds.Y);
 			e.Graphics.DrawString(Record[6], myFont,myBrush, e.Bounds.X + e.Bounds.Height + 1048, e.Bounds.Y);
 			e.Graphics.DrawString(Record[7], myFont,myBrush, e.Bounds.X + e.Bounds.Height + 1201, e.Bounds.Y);
+			myBrush.Dispose();
+			myFont.Dispose();
 
 		}
 
