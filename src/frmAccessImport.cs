@@ -50,7 +50,8 @@ namespace dotTraf
             if (File.Exists(txtFilename.Text))
             {
                 grpInfo.Visible = true;
-                // One import at a time: the dialog closes when it ends or is cancelled.
+                // One import at a time: the dialog closes when it ends or is cancelled, and
+                // Import comes back when the file cannot be read.
                 cmdImport.Enabled = false;
 				m_th = new Thread(new ThreadStart(_ImportData));
 				m_th.Name = "_dotTrafImportDataThread";
@@ -135,7 +136,23 @@ namespace dotTraf
         {
 			this.BeginInvoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
             int nRecordParsed = 0, nRecordSkipped = 0, nRecordExcluded = 0;
-            StreamReader sr = new StreamReader(txtFilename.Text);
+            StreamReader sr;
+            try
+            {
+                sr = new StreamReader(txtFilename.Text);
+            }
+            catch (Exception ex)
+            {
+                // A file that cannot be read, for want of rights or locked by the proxy, is shown
+                // and another can be chosen.
+                this.BeginInvoke((MethodInvoker)delegate
+                {
+                this.Cursor = Cursors.Default;
+                cmdImport.Enabled = true;
+                MessageBox.Show(ex.Message, Program.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                });
+                return;
+            }
             string szLine = null;
             char[] seps = { ' ' };
             SqlCeCommand cmd = new SqlCeCommand("INSERT INTO access_log (timestamp,clientaddress,elapsedtime,logtag,reqsize,reqmethod,domainurl,fullurl,ident,hierarchy,contenttype,realdatetime) VALUES(@timestampunix,@clientip,@elapsedtime,@logtag,@reqsize,@reqmethod,@domainurl,@fullurl,@rfc931,@hierarchy,@mimetype,@realdatetime)", m_connection);
