@@ -56,11 +56,11 @@ namespace dotTraf
     {
       // Only changes a row whose resip already matches ID; if none exists, nothing is written, and
       // Insert must be used for new pairs.
-      using (SqlCeCommand insertCommand = new SqlCeCommand("UPDATE resolvetable SET resname=@resname WHERE resip=@resip", m_connection))
+      using (SqlCeCommand updateCommand = new SqlCeCommand("UPDATE resolvetable SET resname=@resname WHERE resip=@resip", m_connection))
       {
-        insertCommand.Parameters.AddWithValue("@resip", this.m_id);
-        insertCommand.Parameters.AddWithValue("@resname", this.m_description);
-        insertCommand.ExecuteNonQuery();
+        updateCommand.Parameters.AddWithValue("@resip", this.m_id);
+        updateCommand.Parameters.AddWithValue("@resname", this.m_description);
+        updateCommand.ExecuteNonQuery();
       }
     }
 
@@ -101,7 +101,7 @@ namespace dotTraf
       // The command builder attaches itself to the adapter and generates its insert, update and
       // delete commands from the SELECT, so edits made through the adapter can be written back.
       // This needs a primary key or unique column on resolvetable.
-      SqlCeCommandBuilder cb = new SqlCeCommandBuilder(da);
+      new SqlCeCommandBuilder(da);
       return da;
     }
   }
