@@ -26,15 +26,15 @@ namespace dotTraf
     private static String _FormatFixedLengthStringNumber(Int32 OriginalValue, Int32 FixedLength)
     {
       StringBuilder NewValue = new StringBuilder();
-      String DiresisValue = OriginalValue.ToString();
+      String StringValue = OriginalValue.ToString();
      
       // Left-pads with zeros up to FixedLength; longer values are left unchanged, so 5 at length 2
       // gives "05" and 1234 days at length 3 gives "1234".
-      for (; DiresisValue.Length < FixedLength; FixedLength--)
+      for (; StringValue.Length < FixedLength; FixedLength--)
       {
         NewValue.Append("0");
       }
-      NewValue.Append(DiresisValue);
+      NewValue.Append(StringValue);
 
       return NewValue.ToString();
     }

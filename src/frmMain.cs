@@ -16,8 +16,8 @@ namespace dotTraf
         private string m_actualArchive;
         private ArchiveManager m_archiveManager;
 
-        private delegate void ActualArchiveChanedDelegate();
-        private event ActualArchiveChanedDelegate ActualArchiveChanged;
+        private delegate void ActualArchiveChangedDelegate();
+        private event ActualArchiveChangedDelegate ActualArchiveChanged;
 
         private Size m_panSize = new Size();
         #endregion
@@ -40,7 +40,7 @@ namespace dotTraf
         public frmMain()
         {
             InitializeComponent();
-            this.ActualArchiveChanged += new ActualArchiveChanedDelegate(frmMain_ActualArchiveChanged);
+            this.ActualArchiveChanged += new ActualArchiveChangedDelegate(frmMain_ActualArchiveChanged);
         }
 
         private void frmMain_Load(object sender, EventArgs e)
@@ -211,11 +211,11 @@ namespace dotTraf
                     FileStream fs = new FileStream(dlgfOpen.FileName, FileMode.Create);
                     Stream st = Assembly.GetExecutingAssembly().GetManifestResourceStream("dotTraf.dt.sdf");
    
-                    byte[] blBytesBD = new byte[st.Length];
-                    st.Read(blBytesBD,0,(int)blBytesBD.Length);
+                    byte[] archiveBytes = new byte[st.Length];
+                    st.Read(archiveBytes,0,archiveBytes.Length);
                     st.Close();
 
-                    fs.Write(blBytesBD, 0, blBytesBD.Length);
+                    fs.Write(archiveBytes, 0, archiveBytes.Length);
                     fs.Flush();
                     fs.Close();
 
@@ -238,16 +238,16 @@ namespace dotTraf
         private void cmdCompact_Click(object sender, EventArgs e)
         {
             FileInfo info = new FileInfo(m_actualArchive);
-            long l1 = info.Length;
+            long sizeBefore = info.Length;
             this.Cursor = Cursors.WaitCursor;
             m_archiveManager.CompactArchive();
-            // FileInfo caches Length from when it was created, so without Refresh l2 would repeat
-            // the size from before compaction. Both sizes are in bytes.
+            // FileInfo caches Length from when it was created, so without Refresh sizeAfter would
+            // repeat the size from before compaction. Both sizes are in bytes.
             info.Refresh();
-            long l2 = info.Length;
+            long sizeAfter = info.Length;
             this.Cursor = Cursors.Default;
-            MessageBox.Show("Archive compacted succesfully!\n\nSize before compaction : " + l1 +
-                "\nSize after compaction : " + l2, Program.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information); 
+            MessageBox.Show("Archive compacted succesfully!\n\nSize before compaction : " + sizeBefore +
+                "\nSize after compaction : " + sizeAfter, Program.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information); 
             _RefreshArchiveInfo();
         }
 
