@@ -14,7 +14,7 @@ namespace dotTraf {
             ZedGraphControl control = new ZedGraphControl();
             GraphPane gp = control.GraphPane;
             if (Title != string.Empty) {
-                gp.Title.FontSpec = new FontSpec("Tahoma", (float)18, Color.DimGray, false, false, false);
+                gp.Title.FontSpec = new FontSpec("Tahoma", 18f, Color.DimGray, false, false, false);
 
                 gp.Title.Text = Title;
             } else {
@@ -28,7 +28,7 @@ namespace dotTraf {
                 // Every slice shares one green fill, so slices differ only by their label. The .1
                 // is the displacement, pulling each slice slightly out from the centre.
                 pi = gp.AddPieSlice(slice.Value, Color.Green, Color.White, 45f, .1, slice.Label);
-                pi.LabelDetail.FontSpec = new FontSpec("Tahoma", (float)16, Color.Black, false, false, false);
+                pi.LabelDetail.FontSpec = new FontSpec("Tahoma", 16f, Color.Black, false, false, false);
             }
             gp.ScaledPenWidth(12, 2);
             // Must follow adding the slices so the pane recomputes its scaling before first paint.

@@ -181,7 +181,7 @@ namespace dotTraf {
         ContentTable.Append(this._ComposeTotalTimeString(decimal.Parse(Dr["tottime"].ToString())));
         ContentTable.Append("</td>");
         ContentTable.Append("</tr>");
-        Number -= (decimal)1.0;
+        Number--;
       }
       Dr.Close();
       this.m_dbLayer.CloseConnection();
@@ -248,7 +248,7 @@ namespace dotTraf {
         ContentTable.Append(this._ComposeTotalTimeString(decimal.Parse(Dr["tottime"].ToString())));
         ContentTable.Append("</td>");
         ContentTable.Append("</tr>");
-        Number -= (decimal)1.0;
+        Number--;
       }
       Dr.Close();
       this.m_dbLayer.CloseConnection();

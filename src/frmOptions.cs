@@ -583,7 +583,7 @@ namespace dotTraf
 						if (cols.Length > 1 && cols[0].Length > 1)
 						{
 							DataRow dr = ((DataTable)dgrResolveTable.DataSource).NewRow();
-							dr[0] = cols[0].ToString().Substring(1, cols[0].ToString().Length - 2);
+							dr[0] = cols[0].Substring(1, cols[0].Length - 2);
 							dr[1] = cols[1];
 							((DataTable)dgrResolveTable.DataSource).Rows.Add(dr);
 						}
