@@ -189,8 +189,7 @@ namespace dotTraf
 							//reqmethod
 							cmd.Parameters.AddWithValue("@reqmethod", strEntry[5].Trim());
 							//domainurl
-							string szDomain = _GetDomainUrl(strEntry[6]);
-							cmd.Parameters.AddWithValue("@domainurl",szDomain);
+							cmd.Parameters.AddWithValue("@domainurl", _GetDomainUrl(strEntry[6]));
 							//fullurl
 							cmd.Parameters.AddWithValue("@fullurl", strEntry[6].Trim());
 							//rfc931
@@ -200,8 +199,7 @@ namespace dotTraf
 							//mimetype
 							cmd.Parameters.AddWithValue("@mimetype", strEntry[9].Trim());
 							//realdatetime
-							DateTime dtDT = _GetRealDateTime(strEntry[0].Trim());
-							cmd.Parameters.AddWithValue("@realdatetime", dtDT);
+							cmd.Parameters.AddWithValue("@realdatetime", _GetRealDateTime(strEntry[0].Trim()));
 							/////////////////////////////////////////////////
 		                    try
 		                    {

@@ -79,7 +79,7 @@ namespace dotTraf
             this.Cursor = Cursors.WaitCursor;
             // One conversion at a time; Ok is enabled again when the form stays open.
             this.cmdOpen.Enabled = false;
-            System.Threading.Thread FormThread = new System.Threading.Thread(new System.Threading.ThreadStart(__ConversionThread));
+            System.Threading.Thread FormThread = new System.Threading.Thread(new System.Threading.ThreadStart(_ConversionThread));
             FormThread.Start();
         }
 
@@ -91,7 +91,7 @@ namespace dotTraf
         /// Runs off the UI thread and touches controls directly, which relies on the cross-thread
         /// check being switched off in the constructor.
         /// </summary>
-        private void __ConversionThread()
+        private void _ConversionThread()
         {
             this._CreateDBSourceInfo();
             if (this.m_srcArchive != null)
