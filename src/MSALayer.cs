@@ -112,9 +112,8 @@ namespace dotTraf
 
                     // The version is stamped only after the upgrade script has run without
                     // throwing. A failure leaves the old number, so the next validation asks
-                    // again. The assignment inside the call also overwrites EmbeddedCommand_1's
-                    // text before EmbeddedCommand_2 is built from it.
-                    EmbeddedCommand_2 = new OleDbCommand(EmbeddedCommand_1.CommandText = "update versions set dbversion = '" + 2.ToString() + "'", m_conn);
+                    // again.
+                    EmbeddedCommand_2 = new OleDbCommand("update versions set dbversion = '" + 2.ToString() + "'", m_conn);
                     m_conn.Open();
                     EmbeddedCommand_2.ExecuteNonQuery();
                     m_conn.Close();
@@ -184,8 +183,7 @@ namespace dotTraf
             // opens it through OpenConnection or the command's Connection.
             _CreateConnection();
 
-            OleDbCommand foo = new OleDbCommand(QueryString, this.m_conn);
-            return foo;
+            return new OleDbCommand(QueryString, this.m_conn);
         }
 
 
@@ -269,14 +267,14 @@ namespace dotTraf
             // JRO is bound late through its ProgID, so no interop reference is needed. Both
             // connection strings are built here, and the source file must be closed for the
             // compaction to succeed.
-            object[] patachanga;
+            object[] compactArgs;
             _CreateConnectionString();
             _CreateTempConnectionString();
 
             // Instanciamos los objetos de JRO, no es necesario hacer referencia a la DLL
             object jro = Activator.CreateInstance(Type.GetTypeFromProgID("JRO.JetEngine"));
 
-            patachanga = new object[] { m_ConnectionString, // La cadena conexión con el origen
+            compactArgs = new object[] { m_ConnectionString, // La cadena conexión con el origen
                                           m_TempConnectionString       }; // La cadena de destino
 
             // Compactamos llamando al método CompactDatabase
@@ -286,7 +284,7 @@ namespace dotTraf
                 // the original to backupdottraf.mdb, then move the compacted file into the
                 // original name. If the last move fails, the data survives as backupdottraf.mdb.
                 jro.GetType().InvokeMember("CompactDatabase",
-                BindingFlags.InvokeMethod, null, jro, patachanga);
+                BindingFlags.InvokeMethod, null, jro, compactArgs);
 
                 // Liberamos los objetos de JRO
                 System.IO.FileInfo f = new System.IO.FileInfo(m_Database.DBFileFullPath + "\\" + m_Database.DBFileName);
@@ -738,9 +736,7 @@ namespace dotTraf
             cmd.Parameters.AddWithValue("@to", To.ToString(dtinfo));
 
             OpenConnection();
-            OleDbDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-
-            return dr;
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 
         /// <summary>
@@ -764,9 +760,7 @@ namespace dotTraf
             cmd.Parameters.AddWithValue("@to", To.ToString(dtinfo));
 
             OpenConnection();
-            OleDbDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-
-            return dr;
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }
 
         /// <summary>
