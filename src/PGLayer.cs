@@ -101,16 +101,16 @@ namespace dotTraf
 				{
 					// The upgrade script is picked by the current version number, e.g. version 1
 					// loads PGupgradedb1.sql.
-					NpgsqlCommand noNameCommand = new NpgsqlCommand(ArchiveManagement.GetSQLEmbeddedResourceUTF8("dotTraf.Resources.SQLScripts.PGupgradedb" + DBVersion.ToString() + ".sql"), m_conn);
+					NpgsqlCommand UpgradeCommand = new NpgsqlCommand(ArchiveManagement.GetSQLEmbeddedResourceUTF8("dotTraf.Resources.SQLScripts.PGupgradedb" + DBVersion.ToString() + ".sql"), m_conn);
 					m_conn.Open();
-					noNameCommand.ExecuteNonQuery();
+					UpgradeCommand.ExecuteNonQuery();
 					m_conn.Close();
 
 					// Records the new version only after the upgrade script has run without
 					// throwing, so a failed script leaves the old version number in place.
-					noNameCommand = new NpgsqlCommand(noNameCommand.CommandText = "update versions set dbversion = '" + 2.ToString() + "'", m_conn);
+					UpgradeCommand = new NpgsqlCommand("update versions set dbversion = '" + 2.ToString() + "'", m_conn);
 					m_conn.Open();
-					noNameCommand.ExecuteNonQuery();
+					UpgradeCommand.ExecuteNonQuery();
 					m_conn.Close();
 
 					return true;
@@ -177,8 +177,7 @@ namespace dotTraf
 			QueryString = QueryString.Replace("?", ":");
 
 			// Create Pg guery
-			NpgsqlCommand returnValue = new NpgsqlCommand(QueryString, m_conn);
-			return returnValue;		
+			return new NpgsqlCommand(QueryString, m_conn);		
 		}
 
 		public bool CreateDatabase()
@@ -251,8 +250,8 @@ namespace dotTraf
 
 			// The array is sized from a separate count query, so the list assumes no database is
 			// added between the two queries.
-			long valore = (long)GetDB.ExecuteScalar();
-			string[] DBs = new string[valore];
+			long DBCount = (long)GetDB.ExecuteScalar();
+			string[] DBs = new string[DBCount];
 
 			NpgsqlCommand GetDBI = new NpgsqlCommand("select datname from pg_database", m_conn);
 			NpgsqlDataReader DBNames = GetDBI.ExecuteReader();
@@ -398,13 +397,13 @@ namespace dotTraf
 			_CreateConnection(m_Database);
 			try
 			{
-				NpgsqlCommand noNameCommand = new NpgsqlCommand("select dbversion from versions", m_conn);
+				NpgsqlCommand VersionCommand = new NpgsqlCommand("select dbversion from versions", m_conn);
 				m_conn.Open();
 				// The versions table is read as one scalar and parsed as text, so a missing row or
 				// a non-number ends in the catch block.
-				int oo = int.Parse(noNameCommand.ExecuteScalar().ToString());
+				int DBVersion = int.Parse(VersionCommand.ExecuteScalar().ToString());
 				m_conn.Close();
-				return oo;
+				return DBVersion;
 			}
 			catch (Exception ex)
 			{
@@ -429,9 +428,9 @@ namespace dotTraf
 			{
 				// VACUUM FULL cannot run inside a transaction block, so it is sent as a single
 				// command on its own connection.
-				NpgsqlCommand noNameCommand = new NpgsqlCommand("VACUUM FULL", m_conn);
+				NpgsqlCommand VacuumCommand = new NpgsqlCommand("VACUUM FULL", m_conn);
 				m_conn.Open();
-				noNameCommand.ExecuteNonQuery();
+				VacuumCommand.ExecuteNonQuery();
 				m_conn.Close();
 			}
 			catch (Exception ex)
@@ -451,32 +450,32 @@ namespace dotTraf
 		public void NormalizeQuery(IDbCommand Query)
 		{
 			string SqlOriginal = Query.CommandText;
-			string FixOne = "VALUES(";
+			string NewSQL = "VALUES(";
 
 			foreach (IDbDataParameter SqlParameter in Query.Parameters)
 			{
 				// The parameters are added in collection order, which must match the table's
 				// column order.
-				FixOne += SqlParameter.ParameterName + ",";
+				NewSQL += SqlParameter.ParameterName + ",";
 			}
 
 			// An empty parameter list removes the "(" and the result is "VALUES)", so at least one
 			// parameter is required.
-			FixOne = FixOne.Substring(0, FixOne.Length - 1) + ")";
-			Query.CommandText = SqlOriginal.Replace("VALUES()", FixOne);
+			NewSQL = NewSQL.Substring(0, NewSQL.Length - 1) + ")";
+			Query.CommandText = SqlOriginal.Replace("VALUES()", NewSQL);
 			return;
 		}
 		public IDataAdapter GetResolveTableAdapter()
 		{
 			_CreateConnection(m_Database);
-			NpgsqlDataAdapter Table = new NpgsqlDataAdapter("SELECT * FROM resolvetable ORDER BY resip ASC", m_conn);
+			NpgsqlDataAdapter Adapter = new NpgsqlDataAdapter("SELECT * FROM resolvetable ORDER BY resip ASC", m_conn);
 			// The command builder attaches itself to the adapter and creates the insert, update
 			// and delete commands that Update needs.
-			new NpgsqlCommandBuilder(Table);
+			new NpgsqlCommandBuilder(Adapter);
 			// Update skips rows that fail and marks them with errors, instead of stopping at the
 			// first failing row.
-			Table.ContinueUpdateOnError = true;
-			return Table;
+			Adapter.ContinueUpdateOnError = true;
+			return Adapter;
 		}
 		/// <summary>
 		/// Uses m_conn as it stands and builds no new connection, so a connection must already have
@@ -501,7 +500,7 @@ namespace dotTraf
 			OpenConnection();
 			// CloseConnection ties the connection's lifetime to the reader, so the caller closes
 			// the connection by disposing the reader.
-			return (IDataReader)SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
+			return SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 		}
 
 		public IDataReader GetDistinctUsername(DateTime From, DateTime To)
@@ -516,7 +515,7 @@ namespace dotTraf
 			SqlCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
 
 			OpenConnection();
-			return (IDataReader)SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
+			return SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 		}
 
 		public IDataReader ReportTopClients(DateTime From, DateTime To)
@@ -537,7 +536,7 @@ namespace dotTraf
 			OpenConnection();
 			// No CloseConnection behaviour here, so the connection stays open after the reader is
 			// closed until CloseConnection is called.
-			return (IDataReader)SqlCommand.ExecuteReader();
+			return SqlCommand.ExecuteReader();
 		}
 		public IDataReader ReportTopDomains(DateTime From, DateTime To)
 		{
@@ -552,7 +551,7 @@ namespace dotTraf
 			SqlCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
 
 			OpenConnection();
-			return (IDataReader)SqlCommand.ExecuteReader();
+			return SqlCommand.ExecuteReader();
 		}
 		public IDataReader ReportTopUsers(DateTime From, DateTime To)
 		{
@@ -567,7 +566,7 @@ namespace dotTraf
 			SqlCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
 
 			OpenConnection();
-			return (IDataReader)SqlCommand.ExecuteReader();
+			return SqlCommand.ExecuteReader();
 		}
 
 		public IDataReader ReportClientDetails(string Client, DateTime From, DateTime To)
@@ -585,7 +584,7 @@ namespace dotTraf
 			SqlCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
 
 			OpenConnection();
-			return (IDataReader)SqlCommand.ExecuteReader();
+			return SqlCommand.ExecuteReader();
 		}
 
 		public IDataReader GetRequestsDetails(string Domain, string ClientIP, string Username)
@@ -607,7 +606,7 @@ namespace dotTraf
 					SqlCommand.Parameters.Add(new NpgsqlParameter("domainurl", Domain));
 
 					m_conn.Open();
-					return (IDataReader)SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
+					return SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 				}
 				else
 				{
@@ -633,7 +632,7 @@ namespace dotTraf
 
 						// Open the SQL connection
 						m_conn.Open();
-						return (IDataReader)SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
+						return SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 					}
 					else
 					{
@@ -648,7 +647,7 @@ namespace dotTraf
 
 						// Open the SQL connection
 						m_conn.Open();
-						return (IDataReader)SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
+						return SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 					}
 				}
 				else
@@ -662,7 +661,7 @@ namespace dotTraf
 
 						// Open a connection and return a reader
 						m_conn.Open();
-						return (IDataReader)SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
+						return SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 					}
 					else
 					{
@@ -672,7 +671,7 @@ namespace dotTraf
 
 						// Open a connection and return a reader
 						m_conn.Open();
-						return (IDataReader)SqlCommandALL.ExecuteReader(CommandBehavior.CloseConnection);
+						return SqlCommandALL.ExecuteReader(CommandBehavior.CloseConnection);
 					}
 				}
 			}
@@ -680,21 +679,21 @@ namespace dotTraf
 
 		public DataTable NavClientDetails(string Client, DateTime From, DateTime To)
 		{
-			NpgsqlDataAdapter SqlCommand = null;
+			NpgsqlDataAdapter SqlAdapter = null;
 			// "*" switches from one client's domains to a total per client.
 			if (Client != "*")
 			{
-				SqlCommand = new NpgsqlDataAdapter("SELECT domainurl , count(domainurl) AS totreqs , (sum(reqsize)/1000000) " +
+				SqlAdapter = new NpgsqlDataAdapter("SELECT domainurl , count(domainurl) AS totreqs , (sum(reqsize)/1000000) " +
 												   "AS totbytes , sum(elapsedtime) AS tottimea " +
 													"FROM accesslog WHERE clientip = :clientip AND realdatetime >= :from AND realdatetime <= :to " +
 													"GROUP BY domainurl ORDER BY (sum(reqsize)/1000000) DESC", m_conn);
 
-				SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("clientip", Client));
+				SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("clientip", Client));
 
 			}
 			else
 			{
-				SqlCommand = new NpgsqlDataAdapter("SELECT clientip , count(clientip) AS totreqs , (sum(reqsize)/1000000) " +
+				SqlAdapter = new NpgsqlDataAdapter("SELECT clientip , count(clientip) AS totreqs , (sum(reqsize)/1000000) " +
 												   "AS totbytes , sum(elapsedtime) AS tottimea FROM accesslog " +
 													"WHERE realdatetime >= :from AND realdatetime <= :to " +
 													"GROUP BY clientip ORDER BY (sum(reqsize)/1000000) DESC", m_conn);
@@ -703,32 +702,32 @@ namespace dotTraf
 			DateTimeFormatInfo usDtfi = new CultureInfo("en-US").DateTimeFormat;
 
 			// Keep the default date intercepting regional date format
-			SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("from", From.ToString(usDtfi)));
-			SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
+			SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("from", From.ToString(usDtfi)));
+			SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
 
 			// Create a dataset and return dataset
-			DataTable dS = new DataTable();
+			DataTable dt = new DataTable();
 			OpenConnection();
-			SqlCommand.Fill(dS);
+			SqlAdapter.Fill(dt);
 			CloseConnection();
-			return dS;
+			return dt;
 		}
 		public DataTable NavClientDetailsUsername(string Username, DateTime From, DateTime To)
 		{
-			NpgsqlDataAdapter SqlCommand = null;
+			NpgsqlDataAdapter SqlAdapter = null;
 			if (Username != "*")
 			{
-				SqlCommand = new NpgsqlDataAdapter("SELECT domainurl , count(domainurl) AS totreqs , (sum(reqsize)/1000000) " +
+				SqlAdapter = new NpgsqlDataAdapter("SELECT domainurl , count(domainurl) AS totreqs , (sum(reqsize)/1000000) " +
 												   "AS totbytes , sum(elapsedtime) AS tottimea " +
 														"FROM accesslog WHERE rfc931 = :rfc931 AND realdatetime >= :from AND realdatetime <= :to " +
 														"GROUP BY domainurl ORDER BY (sum(reqsize)/1000000) DESC", m_conn);
 
-				SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("rfc931", Username));
+				SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("rfc931", Username));
 
 			}
 			else
 			{
-				SqlCommand = new NpgsqlDataAdapter("SELECT rfc931 , count(clientip) AS totreqs , (sum(reqsize)/1000000) " +
+				SqlAdapter = new NpgsqlDataAdapter("SELECT rfc931 , count(clientip) AS totreqs , (sum(reqsize)/1000000) " +
 												   "AS totbytes , sum(elapsedtime) AS tottimea FROM accesslog " +
 														"WHERE realdatetime >= :from AND realdatetime <= :to " +
 														"GROUP BY rfc931 ORDER BY (sum(reqsize)/1000000) DESC", m_conn);
@@ -737,15 +736,15 @@ namespace dotTraf
 			DateTimeFormatInfo usDtfi = new CultureInfo("en-US").DateTimeFormat;
 
 			// Keep the default date intercepting regional date format
-			SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("from", From.ToString(usDtfi)));
-			SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
+			SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("from", From.ToString(usDtfi)));
+			SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
 
 			// Create a dataset and return dataset
-			DataTable dS = new DataTable();
+			DataTable dt = new DataTable();
 			OpenConnection();
-			SqlCommand.Fill(dS);
+			SqlAdapter.Fill(dt);
 			CloseConnection();
-			return dS;
+			return dt;
 		}
 
 		public IDataReader NavClientInvolved(string Domain, DateTime From, DateTime To)
@@ -762,8 +761,7 @@ namespace dotTraf
 			SqlCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
 
 			OpenConnection();
-			NpgsqlDataReader dataReader = SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
-			return dataReader;
+			return SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 		}
 
 		public IDataReader NavClientInvolvedDetails(string Domain, string Client, DateTime From, DateTime To)
@@ -782,83 +780,82 @@ namespace dotTraf
 			SqlCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
 
 			OpenConnection();
-			NpgsqlDataReader dataReader = SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
-			return (IDataReader)dataReader;
+			return SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
 		}
 
 		public DataTable NavMimeTypesStats(string Domain, string Client, string Username, DateTime From, DateTime To)
 		{
 
-			NpgsqlDataAdapter SqlCommand = null;
+			NpgsqlDataAdapter SqlAdapter = null;
 			// The null checks select one filter set; combinations not listed leave the adapter
 			// null, and the next parameter line then throws.
 			if (Domain == null && Client == null && Username == null)
 			{
-				SqlCommand = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype,(sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) " +
+				SqlAdapter = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype,(sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) " +
 													"AS tottimea FROM accesslog WHERE realdatetime >= :from AND realdatetime <= :to " +
 													"GROUP BY mimetype ORDER BY count(mimetype) DESC", m_conn);
 			}
 			if (Domain != null && Client == null && Username == null)
 			{
-				SqlCommand = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype,(sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) " +
+				SqlAdapter = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype,(sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) " +
 													"AS tottimea FROM accesslog WHERE domainurl = :domainurl AND (realdatetime >= :from AND realdatetime <= :to) " +
 													"GROUP BY mimetype ORDER BY count(mimetype) DESC", m_conn);
 
-				SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("domainurl", Domain));
+				SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("domainurl", Domain));
 			}
 			if (Domain != null && Client != null && Username == null)
 			{
-				SqlCommand = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype, (sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) " +
+				SqlAdapter = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype, (sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) " +
 													"AS tottimea FROM accesslog WHERE domainurl = :domainurl AND clientip = :clientip " +
 													"AND (realdatetime >= :from AND realdatetime <= :to) GROUP BY mimetype " +
 													"ORDER BY count(mimetype) DESC", m_conn);
 
-				SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("domainurl", Domain));
-				SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("clientip", Client));
+				SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("domainurl", Domain));
+				SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("clientip", Client));
 			}
 			if (Domain != null && Client == null && Username != null)
 			{
-				SqlCommand = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype, (sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) " +
+				SqlAdapter = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype, (sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) " +
 													"AS tottimea FROM accesslog WHERE domainurl = :domainurl AND rfc931 = :rfc931 " +
 													"AND (realdatetime >= :from AND realdatetime <= :to) GROUP BY mimetype " +
 													"ORDER BY count(mimetype) DESC", m_conn);
 
-				SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("domainurl", Domain));
-				SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("rfc931", Username));
+				SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("domainurl", Domain));
+				SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("rfc931", Username));
 			}
 
 			if (Domain == null && Client != null && Username == null)
 			{
-				SqlCommand = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype, (sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) AS tottimea" +
+				SqlAdapter = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype, (sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) AS tottimea" +
 												   " FROM accesslog WHERE clientip = :clientip AND (realdatetime >= :from AND realdatetime <= :to) " +
 												   " GROUP BY mimetype ORDER BY count(mimetype) DESC", m_conn);
 
-				SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("clientip", Client));
+				SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("clientip", Client));
 			}
 
 
 			if (Domain == null && Client == null && Username != null)
 			{
-				SqlCommand = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype, (sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) AS tottimea" +
+				SqlAdapter = new NpgsqlDataAdapter("SELECT mimetype,count(mimetype) AS totmimetype, (sum(reqsize)/1000000) AS totbytes , sum(elapsedtime) AS tottimea" +
 												   " FROM accesslog WHERE rfc931 = :rfc931 AND (realdatetime >= :from AND realdatetime <= :to) " +
 												   " GROUP BY mimetype ORDER BY count(mimetype) DESC", m_conn);
 
-				SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("rfc931", Username));
+				SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("rfc931", Username));
 			}
 
 			DateTimeFormatInfo usDtfi = new CultureInfo("en-US").DateTimeFormat;
 
 			// Keep the default date intercepting regional date format
-			SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("from", From.ToString(usDtfi)));
-			SqlCommand.SelectCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
+			SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("from", From.ToString(usDtfi)));
+			SqlAdapter.SelectCommand.Parameters.Add(new NpgsqlParameter("to", To.ToString(usDtfi)));
 			// Create a dataset and return dataset
-			DataTable dS = new DataTable();
+			DataTable dt = new DataTable();
 			OpenConnection();
-			SqlCommand.Fill(dS);
+			SqlAdapter.Fill(dt);
 			// Closes the connection explicitly, because Fill does not close a connection that was
 			// already open before it ran.
 			CloseConnection();
-			return dS;
+			return dt;
 		}
 		#endregion
 	}
