@@ -119,9 +119,7 @@ namespace dotTraf {
 
 
       // ContentTable already starts with the opening table tag.
-      StaticTableHeaders = ContentTable.ToString();
-      StaticTableHeaders = StaticTableHeaders + "</table><br/><br/>";
-      RawReport = RawReport.Replace("#content#", StaticTableHeaders);
+      RawReport = RawReport.Replace("#content#", ContentTable.ToString() + "</table><br/><br/>");
       RawReport = RawReport.Replace("#datetime#", DateTime.Now.ToString());
 
       this.LatestPreview = this._WriteTempFile(RawReport);
@@ -187,9 +185,7 @@ namespace dotTraf {
       this.m_dbLayer.CloseConnection();
 
 
-      StaticTableHeaders = ContentTable.ToString();
-      StaticTableHeaders = StaticTableHeaders + "</table><br/><br/>";
-      RawReport = RawReport.Replace("#content#", StaticTableHeaders);
+      RawReport = RawReport.Replace("#content#", ContentTable.ToString() + "</table><br/><br/>");
       RawReport = RawReport.Replace("#datetime#", DateTime.Now.ToString());
 
       this.LatestPreview = this._WriteTempFile(RawReport);
@@ -254,9 +250,7 @@ namespace dotTraf {
       this.m_dbLayer.CloseConnection();
 
 
-      StaticTableHeaders = ContentTable.ToString();
-      StaticTableHeaders = StaticTableHeaders + "</table><br/><br/>";
-      RawReport = RawReport.Replace("#content#", StaticTableHeaders);
+      RawReport = RawReport.Replace("#content#", ContentTable.ToString() + "</table><br/><br/>");
       RawReport = RawReport.Replace("#datetime#", DateTime.Now.ToString());
 
       this.LatestPreview = this._WriteTempFile(RawReport);
@@ -321,9 +315,7 @@ namespace dotTraf {
       this.m_dbLayer.CloseConnection();
 
 
-      StaticTableHeaders = ContentTable.ToString();
-      StaticTableHeaders = StaticTableHeaders + "</table><br/><br/>";
-      RawReport = RawReport.Replace("#content#", StaticTableHeaders);
+      RawReport = RawReport.Replace("#content#", ContentTable.ToString() + "</table><br/><br/>");
       RawReport = RawReport.Replace("#datetime#", DateTime.Now.ToString());
 
       this.LatestPreview = this._WriteTempFile(RawReport);
