@@ -63,8 +63,8 @@ namespace dotTraf
 				string lower = Master.ToLower();
 				// The +6 skips past href= and the opening quote, and the -7 also drops the closing
 				// quote before "><img", leaving only the bare address.
-				String Sub = Master.Substring(lower.IndexOf("href=") + 6, lower.IndexOf("><img") - lower.IndexOf("href=") - 7);
-				return new Uri(Sub);
+				String Address = Master.Substring(lower.IndexOf("href=") + 6, lower.IndexOf("><img") - lower.IndexOf("href=") - 7);
+				return new Uri(Address);
 			}
 			catch (Exception ex)
 			{

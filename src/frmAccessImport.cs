@@ -70,8 +70,7 @@ namespace dotTraf
         /// leave two.
         /// </summary>
         private string _NormalizeString(string Line){
-            string szNorm = null;
-            szNorm = Line.Replace("      ", " ");
+            string szNorm = Line.Replace("      ", " ");
             szNorm = szNorm.Replace("     ", " ");
             szNorm = szNorm.Replace("    ", " ");
             szNorm = szNorm.Replace("   ", " ");
